@@ -26,6 +26,7 @@ namespace MimeNia
         private const int RERUEST_MAX_COUNT = 10000;
         private string _excelEncoding;
         private string _excelFilename;
+        private string _excelPath;
         private Form2 _form2;
 
         public Form_inputExcel(Form2 form2)
@@ -60,8 +61,9 @@ namespace MimeNia
                 using (var fs = ofd.OpenFile())
                 {
                     // The name is lowercased so the extension tests ignore case. The path is kept
-                    // because parsing reopens the file by name.
+                    // as chosen in _excelPath because parsing reopens the file by it.
                     this._excelFilename = ofd.FileName.ToLower();
+                    this._excelPath = ofd.FileName;
                     string[] headArray;
                     #region 解析csv文件
                     if (this._excelFilename.EndsWith(".csv"))
@@ -297,7 +299,7 @@ namespace MimeNia
             Dictionary<string, List<string>> dic = new Dictionary<string, List<string>>();
             // The file is read again from the stored path, using the encoding detected when it was
             // chosen. The column indices come from that earlier header read.
-            using (var fs = File.OpenRead(_excelFilename))
+            using (var fs = File.OpenRead(_excelPath))
             {
 
                 if (this._excelFilename.EndsWith(".csv"))
