@@ -60,11 +60,15 @@ namespace MimeNia
             }
         }
 
+        /// <summary>
+        /// Moves the page list one page forward; with no page chosen, page 1 is the one shown.
+        /// </summary>
         public void xiayiye(ComboBox comboBox)
         {
-            if (comboBox.SelectedIndex < comboBox.Items.Count - 1)
+            int next = Math.Max(comboBox.SelectedIndex, 0) + 1;
+            if (next < comboBox.Items.Count)
             {
-                comboBox.SelectedIndex++;
+                comboBox.SelectedIndex = next;
             }
         }
     }

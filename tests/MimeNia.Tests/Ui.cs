@@ -111,6 +111,39 @@ namespace MimeNia.Tests
             return texts;
         }
 
+        /// <summary>
+        /// Runs action with the program pointed at a recorder instead of the stand-in, which answers
+        /// every request with success; returns the decoded bodies of the requests.
+        /// </summary>
+        public static List<string> Record(Action action)
+        {
+            var bodies = new List<string>();
+            var listener = new HttpListener();
+            int port = FreePort();
+            listener.Prefixes.Add("http://*:" + port + "/");
+            listener.Start();
+            new Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        var ctx = listener.GetContext();
+                        bodies.Add(WebUtility.UrlDecode(new StreamReader(ctx.Request.InputStream).ReadToEnd()));
+                        var reply = Encoding.UTF8.GetBytes("{\"code\":0,\"msg\":[]}");
+                        ctx.Response.OutputStream.Write(reply, 0, reply.Length);
+                        ctx.Response.Close();
+                    }
+                }
+                catch (Exception) { }
+            }) { IsBackground = true }.Start();
+            var proxy = WebRequest.DefaultWebProxy;
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + port);
+            try { action(); }
+            finally { WebRequest.DefaultWebProxy = proxy; listener.Close(); }
+            return bodies;
+        }
+
         public static T Get<T>(object o, string name)
         {
             for (var t = o.GetType(); t != null; t = t.BaseType)
