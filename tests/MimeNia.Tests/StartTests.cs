@@ -1,3 +1,4 @@
+using System.Net;
 using System.Windows.Forms;
 using Xunit;
 using static MimeNia.Tests.Ui;
@@ -22,6 +23,15 @@ namespace MimeNia.Tests
                 Assert.Equal("中通", list.Items[0].SubItems[1].Text);
                 Assert.Equal("1", list.Items[0].SubItems[2].Text);
             });
+        }
+
+        [Fact]
+        public void WithNoBackEndAMessageSaysSo()
+        {
+            var proxy = WebRequest.DefaultWebProxy;
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + FreePort());
+            try { Run(() => Assert.Equal(new[] { "服务器没有应答，请检查网络后重试" }, Modal(() => new Form2(new Form1()).Show()))); }
+            finally { WebRequest.DefaultWebProxy = proxy; }
         }
     }
 }
