@@ -60,15 +60,21 @@ namespace MimeNia.Tests
         {
             Run(() =>
             {
-                var form = new Form_inputExcel(new Form2(new Form1()));
-                form.Show();
-                var rows = ((DataTable)Get<ComboBox>(form, "comboBox_kdgs").DataSource).Rows;
+                var form2 = new Form2(new Form1());
+                form2.Show();
+                DataRowCollection rows = null;
+                string[] payment = null;
+                Modal(() => Click(form2, "button1"), form =>
+                {
+                    rows = ((DataTable)Get<ComboBox>(form, "comboBox_kdgs").DataSource).Rows;
+                    var zffs = Get<UserControl_zffs>(form, "userControl_zffs1");
+                    payment = new[] { zffs.zffs, Get<Label>(zffs, "label_jinbi").Text };
+                    form.Close();
+                });
                 Assert.Equal(8, rows.Count);
                 Assert.Equal("", rows[0]["name"]);
                 Assert.Equal("shunfeng", rows[1]["code"]);
-                var zffs = Get<UserControl_zffs>(form, "userControl_zffs1");
-                Assert.Equal("shoufei", zffs.zffs);
-                Assert.Equal("收费金币余额 0，今日金币余额 0", Get<Label>(zffs, "label_jinbi").Text);
+                Assert.Equal(new[] { "shoufei", "收费金币余额 0，今日金币余额 0" }, payment);
             });
         }
 

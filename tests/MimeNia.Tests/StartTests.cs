@@ -28,8 +28,9 @@ namespace MimeNia.Tests
         [Fact]
         public void WithNoBackEndAMessageSaysSo()
         {
+            int port = FreePort();
             var proxy = WebRequest.DefaultWebProxy;
-            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + FreePort());
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + port);
             try { Run(() => Assert.Equal(new[] { "服务器没有应答，请检查网络后重试" }, Modal(() => new Form2(new Form1()).Show()))); }
             finally { WebRequest.DefaultWebProxy = proxy; }
         }

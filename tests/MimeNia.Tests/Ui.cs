@@ -61,7 +61,7 @@ namespace MimeNia.Tests
             }) { IsBackground = true };
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
-            Assert.True(thread.Join(120000), "the windows did not answer in time");
+            Assert.True(thread.Join(60000), "the windows did not answer in time: " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + " " + f.Text + " modal=" + f.Modal + " visible=" + f.Visible)));
             if (error != null) throw new Exception(error.Message, error);
         }
 
