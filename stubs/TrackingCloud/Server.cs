@@ -164,8 +164,9 @@ namespace TrackingCloud
                     Check(all);
                     return "已重查 " + all.Count + " 个单号";
                 case "TaskDetails.aspx wlxx":
-                    var parcel = Find(f["taskname"], null).Parcels.FirstOrDefault(p => "" + p.Qid == f["qid"]) ?? throw new Exception("单号不存在");
-                    return new { kddh = parcel.Kddh, comname = Find(f["taskname"], null).Comname, wlztname = parcel.Wlztname, list = Enumerable.Reverse(parcel.Events).Select(e => new { time = e.Time.ToString(TimeFormat), context = e.Context }) };
+                    task = Find(f["taskname"], null);
+                    var parcel = task.Parcels.FirstOrDefault(p => "" + p.Qid == f["qid"]) ?? throw new Exception("单号不存在");
+                    return new { kddh = parcel.Kddh, comname = task.Comname, wlztname = parcel.Wlztname, list = Enumerable.Reverse(parcel.Events).Select(e => new { time = e.Time.ToString(TimeFormat), context = e.Context }) };
                 default:
                     throw new Exception("未知的请求：" + act);
             }

@@ -163,7 +163,7 @@ namespace MimeNia.Tests
             {
                 var form = new Form_inputExcel(new Form2(new Form1()));
                 var dic = new Dictionary<string, List<string>> { { "圆通", Enumerable.Range(0, 20001).Select(i => "Y" + i).ToList() } };
-                var batches = (Dictionary<string, List<string>>)form.GetType().GetMethod("zidianChaifen", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(form, new object[] { dic });
+                var batches = (Dictionary<string, List<string>>)Call(form, "zidianChaifen", dic);
                 Assert.Equal(new[] { "圆通_0", "圆通_1", "圆通_2" }, batches.Keys);
                 Assert.Equal(new[] { 10000, 10000, 1 }, batches.Values.Select(b => b.Count));
                 Assert.Equal("Y10000", batches["圆通_1"][0]);

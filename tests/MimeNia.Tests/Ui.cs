@@ -22,7 +22,7 @@ namespace MimeNia.Tests
     static class Ui
     {
         public static readonly string Dir = Path.Combine(Path.GetTempPath(), "MimeNia Tests " + Guid.NewGuid().ToString("N").Substring(0, 8));
-        public static readonly int Port = FreePort();
+        static readonly int Port = FreePort();
 
         static Ui()
         {
@@ -154,9 +154,9 @@ namespace MimeNia.Tests
             throw new MissingFieldException(name);
         }
 
-        public static void Call(object o, string method, params object[] args)
+        public static object Call(object o, string method, params object[] args)
         {
-            try { o.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args); }
+            try { return o.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args); }
             catch (TargetInvocationException e) { throw e.InnerException; }
         }
 
