@@ -102,17 +102,14 @@ namespace TrackingCloud
                     }
                 }
                 string page = ctx.Request.Url.AbsolutePath.TrimStart('/');
-                lock (_tasks)
+                if (page == "Export.aspx")
                 {
-                    if (page == "Export.aspx")
-                    {
-                        body = Export(form);
-                    }
-                    else
-                    {
-                        body = Json(0, Act(page + " " + form["act"], form));
-                        type = "application/json";
-                    }
+                    body = Export(form);
+                }
+                else
+                {
+                    body = Json(0, Act(page + " " + form["act"], form));
+                    type = "application/json";
                 }
             }
             catch (Exception e)
