@@ -69,7 +69,7 @@ namespace MimeNia.Tests
         /// Runs action and answers each modal window it opens: a message box is answered (Yes when
         /// it asks) and its text kept, a file dialog gets file, any other window goes to onForm.
         /// </summary>
-        public static List<string> Modal(Action action, Action<Form> onForm = null, string file = null, DialogResult reply = DialogResult.Yes)
+        public static List<string> Modal(Action action, Action<Form> onForm = null, string file = null)
         {
             var texts = new List<string>();
             var seen = new HashSet<Form>();
@@ -84,7 +84,7 @@ namespace MimeNia.Tests
                         if (f.GetType().Name == "MessageBoxForm")
                         {
                             texts.Add(Get<string>(f, "msgbox_text"));
-                            f.DialogResult = Get<MessageBoxButtons>(f, "msgbox_buttons") == MessageBoxButtons.YesNo ? reply : DialogResult.OK;
+                            f.DialogResult = Get<MessageBoxButtons>(f, "msgbox_buttons") == MessageBoxButtons.YesNo ? DialogResult.Yes : DialogResult.OK;
                         }
                         else if (f.GetType().Name == "DialogForm")
                         {
