@@ -61,9 +61,11 @@ namespace MimeNia
                 using (var fs = ofd.OpenFile())
                 {
                     // The name is lowercased so the extension tests ignore case. The path is kept
-                    // as chosen in _excelPath because parsing reopens the file by it.
+                    // as chosen in _excelPath because parsing reopens the file by it. Parsing waits
+                    // until this file's headers have been read.
                     this._excelFilename = ofd.FileName.ToLower();
                     this._excelPath = ofd.FileName;
+                    button_jiexi.Enabled = false;
                     string[] headArray;
                     #region 解析csv文件
                     if (this._excelFilename.EndsWith(".csv"))
@@ -299,7 +301,18 @@ namespace MimeNia
             Dictionary<string, List<string>> dic = new Dictionary<string, List<string>>();
             // The file is read again from the stored path, using the encoding detected when it was
             // chosen. The column indices come from that earlier header read.
-            using (var fs = File.OpenRead(_excelPath))
+            // The sheet may have been opened elsewhere since it was chosen; that is reported as on choosing.
+            FileStream fs;
+            try
+            {
+                fs = File.OpenRead(_excelPath);
+            }
+            catch (IOException exception)
+            {
+                MessageBox.Show("表格打开失败，必须先关闭表格。\r\n错误详情：" + exception.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+            using (fs)
             {
 
                 if (this._excelFilename.EndsWith(".csv"))

@@ -231,7 +231,7 @@ namespace MimeNia
                     lvitem.SubItems[1].BackColor = Color.Red;
                     lvitem.SubItems[1].ForeColor = Color.White;
                     // With 13 columns, Count - 3 is index 10, the 状态 column.
-                    lvitem.SubItems[lvitem.SubItems.Count - 3].Text = "正在核第3遍";
+                    lvitem.SubItems[lvitem.SubItems.Count - 3].Text = "正在核第" + (checknum + 1) + "遍";
                     lvitem.SubItems[lvitem.SubItems.Count - 3].ForeColor = Color.Gray;
                 }
                 // The row keeps qid in Name; the detail window parses it back as a long.
@@ -240,8 +240,9 @@ namespace MimeNia
             }
 
             var nowctl = tabControl1.TabPages[tabindex].Controls;
-            // Each load builds a fresh ListView and swaps it in as the page's only control.
-            if (nowctl.Count > 0) { nowctl.RemoveAt(0); }
+            // Each load builds a fresh ListView and swaps it in as the page's only control; the old
+            // one is disposed.
+            if (nowctl.Count > 0) { var old = nowctl[0]; nowctl.RemoveAt(0); old.Dispose(); }
             listView.DoubleClick += new EventHandler(this.listView_DoubleClick);
             nowctl.Add(listView);
 
@@ -405,7 +406,7 @@ namespace MimeNia
                 Rectangle oRectangle = this.tabControl1.GetTabRect(i);
                 if (i == this.tabControl1.SelectedIndex)
                 {
-                    e.Graphics.FillRectangle(new SolidBrush(Color.LightGray), oRectangle);//选项卡被选中后的背景
+                    e.Graphics.FillRectangle(Brushes.LightGray, oRectangle);//选项卡被选中后的背景
                 }
                 // The text is offset 8 pixels right and 6 pixels down inside the tab rectangle.
                 Rectangle _TabTextArea = new Rectangle(oRectangle.X + 8, oRectangle.Y + 6, oRectangle.Width, oRectangle.Height);
@@ -428,9 +429,12 @@ namespace MimeNia
                 // closer.
                 Rectangle _TabTextAreanum = new Rectangle(_TabTextArea.X + swordlen - 2, _TabTextArea.Y, _TabTextArea.Width, _TabTextArea.Height);
 
-                e.Graphics.DrawString(wordstr, tabfont, new SolidBrush(Color.Black), _TabTextArea, sf);
-                e.Graphics.DrawString(numstr, tabfont, new SolidBrush(Color.Red), _TabTextAreanum.X, _TabTextAreanum.Y, sf);
+                e.Graphics.DrawString(wordstr, tabfont, Brushes.Black, _TabTextArea, sf);
+                e.Graphics.DrawString(numstr, tabfont, Brushes.Red, _TabTextAreanum.X, _TabTextAreanum.Y, sf);
+                g.Dispose();
+                tabfont.Dispose();
             }
+            sf.Dispose();
 
         }
 

@@ -117,7 +117,8 @@ namespace MimeNia.Tests
         {
             Run(() =>
             {
-                var form = Choose(Sheet("Columns.CSV", "utf-8", "快递公司,快递单号,订单编号", "中通,1,T1"), out _);
+                var path = Sheet("Columns.CSV", "utf-8", "快递公司,快递单号,订单编号", "中通,1,T1");
+                var form = Choose(path, out _);
                 Func<string> parse = () => Modal(() => Click(form, "button_jiexi")).Single();
                 Radios(form, "panel1")[0].Checked = false;
                 Assert.Equal("请选择 快递公司 所在的列", parse());
@@ -135,6 +136,11 @@ namespace MimeNia.Tests
                 Assert.Equal("快递公司 和 订单编号，怎么可能是同一列呢？", parse());
                 Radios(form, "panel3")[1].Checked = true;
                 Assert.Equal("快递单号 和 订单编号，怎么可能是同一列呢？", parse());
+                Radios(form, "panel3")[2].Checked = true;
+                using (File.Open(path, FileMode.Open, FileAccess.Read, FileShare.None))
+                {
+                    Assert.StartsWith("表格打开失败，必须先关闭表格。", parse());
+                }
             });
         }
 
