@@ -23,7 +23,7 @@ namespace MimeNia
         /// <summary>
         /// This is the largest number of tracking numbers sent in one batch.
         /// </summary>
-        private const int RERUEST_MAX_COUNT = 10000;
+        private const int REQUEST_MAX_COUNT = 10000;
         private string _excelEncoding;
         private string _excelFilename;
         private string _excelPath;
@@ -558,7 +558,7 @@ namespace MimeNia
         }
 
         /// <summary>
-        /// Splits each carrier's list into batches of at most RERUEST_MAX_COUNT, keyed "name_0",
+        /// Splits each carrier's list into batches of at most REQUEST_MAX_COUNT, keyed "name_0",
         /// "name_1" and so on. For example, 25000 numbers give batches of 10000, 10000 and 5000.
         /// The input lists are emptied as their items are moved.
         /// </summary>
@@ -572,7 +572,7 @@ namespace MimeNia
                 while (list.Count > 0)
                 {
                     var list2 = new List<string>();
-                    for (int f = 0; f < RERUEST_MAX_COUNT; f++)
+                    for (int f = 0; f < REQUEST_MAX_COUNT; f++)
                     {
                         if (list.Count <= 0)
                         {

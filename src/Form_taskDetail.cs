@@ -216,10 +216,10 @@ namespace MimeNia
                 }
                 string wlztname = "" + item["wlztname"];
                 string cxsjformat = "" + item["cxsjformat"];
-                string shenqingaarcode = "" + item["xuhao"];
+                string xuhao = "" + item["xuhao"];
                 int checknum = int.Parse("" + item["checknum"]);//核对次数
                 string tradeno = "" + item["tradeno"];
-                var lvitem = new ListViewItem(new string[] { shenqingaarcode, kddh, comname, fachushijian, zuixinshijian, shixiaoformat, str_fczj, str_zxzj, tiaoshu, xiangqing, wlztname, cxsjformat, tradeno });
+                var lvitem = new ListViewItem(new string[] { xuhao, kddh, comname, fachushijian, zuixinshijian, shixiaoformat, str_fczj, str_zxzj, tiaoshu, xiangqing, wlztname, cxsjformat, tradeno });
                 // Without this, the per-cell colours set below are ignored and the item style is
                 // used instead.
                 lvitem.UseItemStyleForSubItems = false;
@@ -390,8 +390,8 @@ namespace MimeNia
                 return;
             }
 
-            var downExceFrom = new Form_downExcel("http://tracking-cloud.example/" + getStr, new string[] { _taskname }, tabControl1.SelectedTab.Text, _form2._form1, int.Parse(strNum));
-            downExceFrom.ShowDialog();
+            var downExcelForm = new Form_downExcel("http://tracking-cloud.example/" + getStr, new string[] { _taskname }, tabControl1.SelectedTab.Text, _form2._form1, int.Parse(strNum));
+            downExcelForm.ShowDialog();
         }
 
         /// <summary>
