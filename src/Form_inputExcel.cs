@@ -410,7 +410,7 @@ namespace MimeNia
                                     kddh = kddh.Substring(1);
                                 }
                             }
-                            if ((checkBox_tradeno.Checked))
+                            if (checkBox_tradeno.Checked)
                             {
                                 //获取 订单编号 内容
                                 var cell3 = row.GetCell(tradenoIndex);

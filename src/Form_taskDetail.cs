@@ -307,7 +307,6 @@ namespace MimeNia
 
         private void tabControl1_SelectedIndexChanged(object sender, EventArgs e)
         {
-            var tabControl1 = sender as TabControl;
             int i_totalpage = loadData(tabControl1.SelectedIndex, 1);
             fillFanye(i_totalpage);
         }
